@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class MediaSessionLength : MonoBehaviour {
+	private float launch_time ;
+
+	void Start () {
+
+				if (!PlayerPrefs.HasKey ("MedianSession")) {
+
+						PlayerPrefs.SetFloat ("MedianSession", 0);
+
+				}
+				// Logs the length saved by the previous session, or 0 on first launch, before this
+				// session's start is taken.
+				FB.AppEvents.LogEvent ("Median_Session_Length", PlayerPrefs.GetFloat ("MedianSession"));
+				// Ticks is a long of 100-nanosecond units, stored in a float, so large values lose
+				// precision; the difference saved on quit is in ticks, not seconds.
+				launch_time = System.DateTime.Now.Ticks;
+				// Kept across scene loads so OnApplicationQuit still sees this launch time.
+				DontDestroyOnLoad (this.gameObject);
+		}
+
+	void OnApplicationQuit () {
+		PlayerPrefs.SetFloat ("MedianSession", System.DateTime.Now.Ticks - launch_time);
+	}
+}
