@@ -18,7 +18,7 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples {
 		public GameObject wrong_move;
 		public GameObject alert; 
 		public Text wrongMoveText;
-		public ConnectThreeAI _connect3;
+		public AI _connect3;
 		bool IsPlayer1 = false;
 		bool IsPlayer2 = false;
 		public GameObject Shadow;

@@ -14,7 +14,7 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples
 		public GameObject wrong_move;
 		public GameObject alert;
 		public Text wrongMoveText;
-		public ConnectThreeAI _connect3;
+		public AI _connect3;
 		private bool IsPlayer1;
 		private bool IsPlayer2;
 		public GameObject Shadow;
