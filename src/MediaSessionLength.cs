@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class MediaSessionLength : MonoBehaviour {
-	private float launch_time ;
+	private long launch_time ;
 
 	void Start () {
 
@@ -13,8 +13,8 @@ public class MediaSessionLength : MonoBehaviour {
 				// Logs the length saved by the previous session, or 0 on first launch, before this
 				// session's start is taken.
 				FB.AppEvents.LogEvent ("Median_Session_Length", PlayerPrefs.GetFloat ("MedianSession"));
-				// Ticks is a long of 100-nanosecond units, stored in a float, so large values lose
-				// precision; the difference saved on quit is in ticks, not seconds.
+				// Ticks is a long of 100-nanosecond units, kept as a long so the difference saved on
+				// quit is exact; it is in ticks, not seconds.
 				launch_time = System.DateTime.Now.Ticks;
 				// Kept across scene loads so OnApplicationQuit still sees this launch time.
 				DontDestroyOnLoad (this.gameObject);

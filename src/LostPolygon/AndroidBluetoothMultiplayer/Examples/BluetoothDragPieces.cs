@@ -475,15 +475,14 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples {
 								close_Point = PermanentPevPos;
 							}
 						}
-					} else {
+					} else if (prev_i < 0) {
 						Debug.Log (Vector3.Distance (Parent.transform.position, PermanentPevPos));
 							wrong_move.GetComponent<AudioSource> ().Play ();
 
 
 						close_Point = PermanentPevPos;
-						// An out-of-range candidate clears the chosen cell. The commit at the last
-						// index therefore only sees a pick made after the most recent out-of-range
-						// candidate, in list order.
+						// An out-of-range candidate sends the piece home only while no candidate in
+						// range has been picked.
 						prev_i = prev_j = closePos_i = closePos_j = -1;
 					}
 
