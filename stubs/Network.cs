@@ -86,8 +86,10 @@ namespace UnityEngine
             var reader = new StreamReader (client.GetStream ());
             new Thread (() => {
                 try {
-                    for (string line; (line = reader.ReadLine ()) != null;)
-                        inbox.Enqueue (() => Receive (line));
+                    for (string line; (line = reader.ReadLine ()) != null;) {
+                        string received = line;
+                        inbox.Enqueue (() => Receive (received));
+                    }
                 } catch (IOException) {
                 }
             }) { IsBackground = true }.Start ();
