@@ -81,7 +81,8 @@ public static class Actions
             Engine.Call (target, method);
     }
 
-    static Vector3[] Points (FullMatrix board)
+    /// <summary>The nine points, row by row.</summary>
+    public static Vector3[] Points (FullMatrix board)
     {
         return new[] { board.pos1_pos, board.pos2_pos, board.pos3_pos, board.pos4_pos, board.pos5_pos,
             board.pos6_pos, board.pos7_pos, board.pos8_pos, board.pos9_pos };

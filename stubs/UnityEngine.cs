@@ -479,6 +479,7 @@ namespace UnityEngine
         public static void Reset ()
         {
             Network.Close ();
+            objects.ForEach (o => o.destroyed = true);
             objects.Clear ();
             invokes.Clear ();
             routines.Clear ();
