@@ -77,22 +77,22 @@ public class LinkTests
     }
 
     [Fact]
-    public void Share_screenshot_uploads_a_png_of_the_screen_and_posts_the_address_the_server_answers ()
+    public async System.Threading.Tasks.Task Share_screenshot_uploads_a_png_of_the_screen_and_posts_the_address_the_server_answers ()
     {
         int port = FreePort ();
         var server = UploadServer.Create ("http://127.0.0.1:" + port, Path.Combine (Path.GetTempPath (), "uploads-" + port));
-        server.Start ();
+        await server.StartAsync ();
         try {
             Share (port);
             string address = Assert.Single (GFaceBook.Stories) [5];
             Assert.StartsWith ("http://assets.example/Connect3Pro/Uploads/", address);
             var fetch = new HttpClient (new HttpClientHandler { Proxy = new WebProxy ("http://127.0.0.1:" + port) });
-            byte[] png = fetch.GetByteArrayAsync (address).Result;
+            byte[] png = await fetch.GetByteArrayAsync (address);
             Assert.Equal (new byte[] { 137, 80, 78, 71 }, png.Take (4));
             Assert.Equal (Screen.width, png [18] << 8 | png [19]);
             Assert.Equal (Screen.height, png [22] << 8 | png [23]);
         } finally {
-            server.StopAsync ().Wait ();
+            await server.StopAsync ();
         }
     }
 
