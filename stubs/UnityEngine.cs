@@ -214,11 +214,6 @@ namespace UnityEngine
             t = Math.Clamp (t, 0f, 1f);
             return a + (b - a) * t;
         }
-
-        public override string ToString ()
-        {
-            return string.Format (CultureInfo.InvariantCulture, "({0:0.00}, {1:0.00}, {2:0.00})", x, y, z);
-        }
     }
 
     public struct Vector4
@@ -496,7 +491,7 @@ namespace UnityEngine
         }
 
         /// <summary>Sends an engine message to every awake script of the open scene.</summary>
-        public static void Broadcast (string message)
+        internal static void Broadcast (string message)
         {
             foreach (var b in Behaviours.Where (b => b.awake && b.gameObject.activeInHierarchy))
                 Call (b, message);

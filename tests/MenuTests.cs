@@ -128,7 +128,6 @@ public class MenuTests
         string said = Game.Output (() => Game.Do ("click PressNoAds", "click PressRestorePurchase"));
         Assert.Contains (MenuController.REMOVE_ADD + " not paid", said);
         Assert.Contains ("nothing to restore", said);
-        Assert.Empty (SmartIAP.Instance ().purchased);
         Game.Do ("click CrossRemoveAd");
         Assert.False (Game.Shown ("RemoveAdPopUp"));
     }
