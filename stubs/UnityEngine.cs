@@ -337,12 +337,8 @@ namespace UnityEngine
             pixels = new byte[width * height * 3];
         }
 
-        /// <summary>There is no renderer, so the screen reads as blank (black) pixels.</summary>
-        public void ReadPixels (Rect source, int destX, int destY)
-        {
-            for (int y = 0; y < (int)source.height && destY + y < height; y++)
-                Array.Clear (pixels, ((destY + y) * width + destX) * 3, Math.Min ((int)source.width, width - destX) * 3);
-        }
+        /// <summary>There is no renderer: the screen reads as blank (black) pixels, which the texture already holds.</summary>
+        public void ReadPixels (Rect source, int destX, int destY) { }
 
         public void Apply () { }
 
