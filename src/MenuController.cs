@@ -274,6 +274,7 @@ public void PressOnLike() {
 				tex.Apply ();
 		
 				byte[] screenshot = tex.EncodeToPNG ();
+				Destroy (tex);
 		
 				StartCoroutine (UploadPng_To_Server (screenshot));
 		}

@@ -97,7 +97,12 @@ namespace UnityEngine
 
         internal static void Send (string line)
         {
-            writer?.WriteLine (line);
+            try {
+                writer?.WriteLine (line);
+            } catch (IOException) {
+                Debug.Log ("The other device has left.");
+                writer = null;
+            }
         }
 
         static void Receive (string line)

@@ -21,6 +21,9 @@ namespace UnityEngine
 
         public int GetInstanceID () { return id; }
 
+        /// <summary>Marks an object that is not a scene object (a texture) as gone.</summary>
+        public static void Destroy (Object obj) { obj.destroyed = true; }
+
         public static void DontDestroyOnLoad (Object target)
         {
             ((target as GameObject) ?? ((Component)target).gameObject).kept = true;

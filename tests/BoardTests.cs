@@ -122,6 +122,14 @@ public class BoardTests
     }
 
     [Fact]
+    public void With_no_win_in_reach_the_computer_steps_into_the_centre ()
+    {
+        Computer ("111/200/202");
+        Game.Do ("wait 2");
+        Assert.Equal ("111/220/200", Game.Rows ());
+    }
+
+    [Fact]
     public void The_computer_blocks_a_win_in_one_and_its_search_leaves_the_pieces_as_they_were ()
     {
         Computer ("120/012/210");

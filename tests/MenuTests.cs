@@ -190,7 +190,7 @@ public class MenuTests
         Assert.Contains (FB.AppEvents.Logged, e => e.Key == "Median_Session_Length" && e.Value == 1234);
         Engine.Quit ();
         float saved = PlayerPrefs.GetFloat ("MedianSession");
-        Assert.InRange (saved, 1, DateTime.Now.Ticks - before);
+        Assert.InRange (saved, float.Epsilon, (DateTime.Now.Ticks - before) / (float)TimeSpan.TicksPerSecond);
     }
 
     [Fact]

@@ -726,9 +726,9 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples
 		}
 		/// <summary>
 		/// Scores the board through GRID, which shares components with temp_Matrix, so trial moves
-		/// are included. For each line, the table is indexed by [player-1 count, player-2 count].
-		/// Two player-1 pieces and no player-2 piece add 10; one of each add 0; one player-2 piece
-		/// alone adds -1.
+		/// are included. For each line, the table is indexed by [computer (player-2) count, user
+		/// (player-1) count], as the computer maximizes. Two player-2 pieces and no player-1 piece
+		/// add 10; one of each add 0; one player-1 piece alone adds -1.
 		/// </summary>
 		int heuristicFunction() {
 			int[,] value = { 
@@ -744,9 +744,9 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples
 				int countMax = 0;
 				int countMin = 0;
 				for (j = 0; j < 3; j++) {
-					if (GRID [wins [i, j]] != null && GRID [wins [i, j]].gameObject.GetComponent<PosInMatrix> ().player == 1) {
+					if (GRID [wins [i, j]] != null && GRID [wins [i, j]].gameObject.GetComponent<PosInMatrix> ().player == 2) {
 						countMax++;
-					} else if (GRID [wins [i, j]] != null && GRID [wins [i, j]].gameObject.GetComponent<PosInMatrix> ().player == 2) {
+					} else if (GRID [wins [i, j]] != null && GRID [wins [i, j]].gameObject.GetComponent<PosInMatrix> ().player == 1) {
 						countMin++;
 					}
 				}

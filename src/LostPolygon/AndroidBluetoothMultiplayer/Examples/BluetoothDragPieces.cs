@@ -475,14 +475,14 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples {
 								close_Point = PermanentPevPos;
 							}
 						}
-					} else if (prev_i < 0) {
+					} else if (prev_i < 0 && i == Connect3Static.Positions_Of_Nine_Points.Count - 1) {
 						Debug.Log (Vector3.Distance (Parent.transform.position, PermanentPevPos));
 							wrong_move.GetComponent<AudioSource> ().Play ();
 
 
 						close_Point = PermanentPevPos;
-						// An out-of-range candidate sends the piece home only while no candidate in
-						// range has been picked.
+						// Every candidate was out of range: the piece goes home with the wrong-move
+						// sound, played once.
 						prev_i = prev_j = closePos_i = closePos_j = -1;
 					}
 

@@ -593,7 +593,7 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples
 						}
 					
 					
-					} else if (row_to_go_to < 0) {
+					} else if (row_to_go_to < 0 && i == Connect3Static.Positions_Of_Nine_Points.Count - 1) {
 						UnityEngine.Debug.Log (Vector3.Distance (Parent.transform.position, PermanentPevPos));
 
 						wrong_move.GetComponent<AudioSource> ().Play ();
@@ -607,8 +607,8 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples
 					}
 					// The swap only happens on the last pass (All_dist_meas), after every
 					// candidate has been measured. So the nearest candidate within 12.5 wins,
-					// whatever its place in the list. A candidate out of range only sends the piece
-					// home while no candidate in range has been picked.
+					// whatever its place in the list. The wrong-move sound for candidates out of
+					// range plays only when the last is out of range and none in range was picked.
 					if (row_to_go_to >= 0 && col_to_go_to >= 0 && to_get_row_pos >= 0 && to_get_col_pos >= 0 && All_dist_meas) {
 						Vector2 centerParent = new Vector2 (Parent.transform.position.x, Parent.transform.position.y);
 						Vector2 centerChild = new Vector2 (fullMatrix._fullMatrix [to_get_row_pos, to_get_col_pos].gameObject.transform.position.x, fullMatrix._fullMatrix [to_get_row_pos, to_get_col_pos].gameObject.transform.position.y);
