@@ -58,6 +58,8 @@ public class LinkTests
             Assert.Equal ("101/210/022", Game.Rows ());
             Assert.Equal ("NO. OF MOVES : 28", Game.Text ("NoOfMoves"));
             Assert.False (Game.Shown ("BlackTransparent"));
+            Game.Do ("drag 0 2 0 1");
+            Assert.Equal ("110/210/022", Game.Rows ());
         } finally {
             if (!other.HasExited)
                 other.Kill ();
