@@ -105,7 +105,8 @@ public static class Actions
             Console.WriteLine ("No piece there.");
             return;
         }
-        Vector3 from = Points (board) [fromRow * 3 + fromCol], to = Points (board) [toRow * 3 + toCol];
+        Vector3[] points = Points (board);
+        Vector3 from = points [fromRow * 3 + fromCol], to = points [toRow * 3 + toCol];
         Input.mousePosition = from;
         Engine.Call (handle, "DragStart");
         for (int f = 1; f <= 10; f++) {
