@@ -816,8 +816,8 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples
             {
                 for (int i = 0; i < m.Count; i++)
                 {
-                    // The user's trial slide is applied to the shared components and restored at
-                    // lines 756-757.
+                    // The user's trial slide is applied to the shared components and restored
+                    // after it is scored.
                     temp_Matrix[(int)m[i].z, (int)m[i].w].gameObject.GetComponent<PosInMatrix>().player = 1;
                     temp_Matrix[(int)m[i].x, (int)m[i].y].gameObject.GetComponent<PosInMatrix>().player = 0;
                     if (hasBlueWon_param(temp_Matrix)) {

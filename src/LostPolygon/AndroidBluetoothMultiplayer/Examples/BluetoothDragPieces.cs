@@ -170,7 +170,7 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples {
 
 			Shadow.SetActive (true);
 			// PermanentPevPos is the home position for this drag. Every bounce-back and the swap
-			// at 456 use it, so it must be captured before the piece moves.
+			// in DragEnd use it, so it must be captured before the piece moves.
 			PermanentPevPos = Parent.transform.position;
 			curPosition = Parent.transform.position;
 			PrevGoPos = Parent.transform.position;
@@ -420,8 +420,8 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples {
 					if (Vector3.Distance (Parent_pos, Connect3Static.Positions_Of_Nine_Points [i]) < 12.5f) {
 						if (minDist > dist) {
 							// The stored cell is (j, i) of PosInMatrix, so prev_i takes j and
-							// prev_j takes i. The same swap is written back at 459/464 and 470/475
-							// so the pair stays consistent.
+							// prev_j takes i. The swap below writes them back the same way, so the
+							// pair stays consistent.
 							prev_i = Parent.GetComponent<PosInMatrix> ().j;
 							prev_j = Parent.GetComponent<PosInMatrix> ().i;
 							closePos_i = (int)Connect3Static.Pos_In_Matrix_Row_col [i].x;
@@ -526,7 +526,7 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples {
 
 							// Ends the local turn. The overlay is shown and Update stops moving
 							// the piece until isMyTurn is set again. IsPlayer1_Plays is then
-							// overridden from the moved piece's player at 500–504.
+							// overridden from the moved piece's player below.
 							Connect3Static.IsPlayer1_Plays = true;
 							Connect3Static.isMyTurn = false;
 

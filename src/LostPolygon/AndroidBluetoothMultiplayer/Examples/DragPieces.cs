@@ -620,7 +620,7 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples
 							// The move is a swap of two cells. The empty cell's object takes the
 							// piece's old position, and the matrix slots are then rewritten to
 							// match. The empty cell must be read at [to_get_row_pos,
-							// to_get_col_pos] before line 584 overwrites that slot with Parent.
+							// to_get_col_pos] before that slot is overwritten with Parent.
 							fullMatrix._fullMatrix [to_get_row_pos, to_get_col_pos].gameObject.transform.position = PermanentPevPos;
 							fullMatrix._fullMatrix [row_to_go_to, col_to_go_to] = fullMatrix._fullMatrix [to_get_row_pos, to_get_col_pos].gameObject.GetComponent<PosInMatrix> ();
 						
