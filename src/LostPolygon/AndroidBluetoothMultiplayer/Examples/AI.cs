@@ -652,7 +652,7 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples
                     // Any other count reloads the scene.
                     int countPlayer1 = 0;
                     int countPlayer2 = 0;
-                    int countPlayer0 = 0; ;
+                    int countPlayer0 = 0;
                     for (int i = 2; i >= 0; i--)
                     {
 
