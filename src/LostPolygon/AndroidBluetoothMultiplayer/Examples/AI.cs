@@ -28,7 +28,7 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples
         public PosInMatrix[] GRID;
         public PosInMatrix[,] temp_Matrix;
         int no_of_moves;
-        int emni, medium_level_AIMove;
+        int computerTurns, medium_level_AIMove;
         // Use this for initialization
         void Awake()
         {
@@ -91,7 +91,7 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples
                 // The overlay blocks input until MoveTo finishes animating the chosen piece.
                 blackTransparent.SetActive(true);
                 VisitedNodes = new List<int>();
-                emni++;
+                computerTurns++;
                 VisitedNodes.Clear();
                 // This is a new array, but it holds the same PosInMatrix objects as the live
                 // board. Changing a player value through it changes the real cell.
