@@ -56,39 +56,39 @@ public class MenuController : MonoBehaviour
 				Connect3Static.IsResultPopUpActive = false;
 				Connect3Static.player1_won = 0;
 				Connect3Static.player2_won = 0;
-				Vector3 temp;
-				Vector3 temp2;
-				temp = Logo.transform.localScale;
-				temp2 = Logo.transform.localPosition;
+				Vector3 logoScale;
+				Vector3 logoPosition;
+				logoScale = Logo.transform.localScale;
+				logoPosition = Logo.transform.localPosition;
 
-				Vector3 temp3;
-				temp3 = Buttons.transform.localPosition;
+				Vector3 buttonsPosition;
+				buttonsPosition = Buttons.transform.localPosition;
 				// Layout is tuned per aspectRatio value from the current logo and button
 				// transforms; each branch offsets the scene's authored values, so running Awake
 				// twice on the same objects would stack the offsets.
 				if (Connect3Static.aspectRatio == 7) {
-						Logo.transform.localScale = new Vector3 (temp.x - .25f, temp.y - .25f, temp.z);
-						Logo.transform.localPosition = new Vector3 (temp2.x, temp2.y + 70, temp2.z);
+						Logo.transform.localScale = new Vector3 (logoScale.x - .25f, logoScale.y - .25f, logoScale.z);
+						Logo.transform.localPosition = new Vector3 (logoPosition.x, logoPosition.y + 70, logoPosition.z);
 						Buttons.transform.localScale = new Vector3 (90, 90, 90);
-						Buttons.transform.localPosition = new Vector3 (temp3.x, temp3.y - 30, temp3.z);
+						Buttons.transform.localPosition = new Vector3 (buttonsPosition.x, buttonsPosition.y - 30, buttonsPosition.z);
 				}
 				if (Connect3Static.aspectRatio == 6) {
-						Logo.transform.localScale = new Vector3 (temp.x - .1f, temp.y - .1f, temp.z);
-						Logo.transform.localPosition = new Vector3 (temp2.x, temp2.y + 10, temp2.z);
+						Logo.transform.localScale = new Vector3 (logoScale.x - .1f, logoScale.y - .1f, logoScale.z);
+						Logo.transform.localPosition = new Vector3 (logoPosition.x, logoPosition.y + 10, logoPosition.z);
 		
-						Buttons.transform.localPosition = new Vector3 (temp3.x, temp3.y + 5, temp3.z);
+						Buttons.transform.localPosition = new Vector3 (buttonsPosition.x, buttonsPosition.y + 5, buttonsPosition.z);
 
 				}
 				if (Connect3Static.aspectRatio == 5) {
 						
-						Logo.transform.localScale = new Vector3 (temp.x + .15f, temp.y + .2f, temp.z);
-						Logo.transform.localPosition = new Vector3 (temp2.x, temp2.y - 20, temp2.z);
+						Logo.transform.localScale = new Vector3 (logoScale.x + .15f, logoScale.y + .2f, logoScale.z);
+						Logo.transform.localPosition = new Vector3 (logoPosition.x, logoPosition.y - 20, logoPosition.z);
 
 				}
 				else
 				if (Connect3Static.aspectRatio == 6) {
 	
-					Logo.transform.localScale = new Vector3 (temp.x , temp.y , temp.z);
+					Logo.transform.localScale = new Vector3 (logoScale.x , logoScale.y , logoScale.z);
 					
 				}
 
