@@ -518,8 +518,8 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples
             // Any real score is at least -1000, so the first move examined always replaces -10000.
             int best = -10000;
             int index_root = -1;
-            int n = -1;
-            int o = -1, a = -1, c = -1;
+            int fromRow = -1;
+            int fromCol = -1, toRow = -1, toCol = -1;
 
             Vector3 v1 = new Vector3(0, 0, 0);
             Vector3 v2 = new Vector3(0, 0, 0);
@@ -611,42 +611,42 @@ namespace LostPolygon.AndroidBluetoothMultiplayer.Examples
                 if (index_root != -1)
                 {
 
-                    n = (int)l[index_root].x;
-                    o = (int)l[index_root].y;
-                    a = (int)l[index_root].z;
-                    c = (int)l[index_root].w;
-                    Debug.Log(n + "," + o + "," + a + "," + c);
+                    fromRow = (int)l[index_root].x;
+                    fromCol = (int)l[index_root].y;
+                    toRow = (int)l[index_root].z;
+                    toCol = (int)l[index_root].w;
+                    Debug.Log(fromRow + "," + fromCol + "," + toRow + "," + toCol);
 
-                    v1 = fullMatrix._fullMatrix[n, o].gameObject.transform.position;
-                    v2 = fullMatrix._fullMatrix[a, c].gameObject.transform.position;
+                    v1 = fullMatrix._fullMatrix[fromRow, fromCol].gameObject.transform.position;
+                    v2 = fullMatrix._fullMatrix[toRow, toCol].gameObject.transform.position;
                     // The piece's component is kept so it can be placed into the destination cell
                     // after that cell is overwritten.
-                    PosInMatrix p = fullMatrix._fullMatrix[n, o].gameObject.GetComponent<PosInMatrix>();
+                    PosInMatrix p = fullMatrix._fullMatrix[fromRow, fromCol].gameObject.GetComponent<PosInMatrix>();
                     // The piece animates from v1 to v2, while its matrix entry is swapped at once
                     // below. Later code sees the new layout before the animation ends.
-                    StartCoroutine(MoveTo(fullMatrix._fullMatrix[n, o].gameObject, v1, v2));
+                    StartCoroutine(MoveTo(fullMatrix._fullMatrix[fromRow, fromCol].gameObject, v1, v2));
 
 
                     // The empty cell's component moves into the source slot. Its coordinates and
                     // player are reset so that slot reads as empty.
-                    fullMatrix._fullMatrix[n, o] = fullMatrix._fullMatrix[a, c].gameObject.GetComponent<PosInMatrix>();
-                    fullMatrix._fullMatrix[n, o].gameObject.GetComponent<PosInMatrix>().j = n;
-                    fullMatrix._fullMatrix[n, o].gameObject.GetComponent<PosInMatrix>().i = o;
-                    fullMatrix._fullMatrix[n, o].gameObject.GetComponent<PosInMatrix>().player = 0;
+                    fullMatrix._fullMatrix[fromRow, fromCol] = fullMatrix._fullMatrix[toRow, toCol].gameObject.GetComponent<PosInMatrix>();
+                    fullMatrix._fullMatrix[fromRow, fromCol].gameObject.GetComponent<PosInMatrix>().j = fromRow;
+                    fullMatrix._fullMatrix[fromRow, fromCol].gameObject.GetComponent<PosInMatrix>().i = fromCol;
+                    fullMatrix._fullMatrix[fromRow, fromCol].gameObject.GetComponent<PosInMatrix>().player = 0;
 
 
                     // The empty cell object jumps straight to where the piece started. Only the
                     // piece itself is animated.
-                    fullMatrix._fullMatrix[a, c].gameObject.transform.position = v1;
+                    fullMatrix._fullMatrix[toRow, toCol].gameObject.transform.position = v1;
 
 
-                    fullMatrix._fullMatrix[a, c] = p;
-                    fullMatrix._fullMatrix[a, c].gameObject.GetComponent<PosInMatrix>().j = a;
-                    fullMatrix._fullMatrix[a, c].gameObject.GetComponent<PosInMatrix>().i = c;
+                    fullMatrix._fullMatrix[toRow, toCol] = p;
+                    fullMatrix._fullMatrix[toRow, toCol].gameObject.GetComponent<PosInMatrix>().j = toRow;
+                    fullMatrix._fullMatrix[toRow, toCol].gameObject.GetComponent<PosInMatrix>().i = toCol;
 
 
 
-                    fullMatrix._fullMatrix[a, c].gameObject.GetComponent<PosInMatrix>().player = 2;
+                    fullMatrix._fullMatrix[toRow, toCol].gameObject.GetComponent<PosInMatrix>().player = 2;
 
                     // A valid board always has three pieces of each player and three empty cells.
                     // Any other count reloads the scene.
